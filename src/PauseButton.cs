@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class PauseButton : MonoBehaviour {
+	void buttonPress(){
+		Time.timeScale = 0;
+	}
+	
+}
