@@ -57,7 +57,6 @@ namespace UnityEngine {
 			GameObject g = obj as GameObject;
 			if((object)g != null){
 				GameObject.all.Remove(g);
-				foreach(Component c in g.components) c.destroyed = true;
 				// its children go with it
 				foreach(GameObject child in GameObject.all.Where(o => ReferenceEquals(o.transform.parent, g.transform)).ToArray()) DestroyImmediate(child);
 			} else {
@@ -252,15 +251,10 @@ namespace UnityEngine {
 		// one frame, on the host's call: the one entry that is not Unity's
 		public static void RunFrame(float seconds){
 			Time.time += seconds * Time.timeScale;
-			foreach(Behaviour b in Running(false)){
-				if(b != null && !b.started){
-					b.started = true;
-					Object.Call(b, "Start");
-				}
-			}
-			if(Time.timeScale > 0) Send("FixedUpdate");
-			Send("Update");
-			Send("OnGUI");
+			Send("Start", false);
+			if(Time.timeScale > 0) Send("FixedUpdate", true);
+			Send("Update", true);
+			Send("OnGUI", true);
 			foreach(AsyncOperation operation in loading.ToArray()){
 				operation.progress = Math.Min(1, operation.progress + .25f);
 				if(operation.progress == 1){
@@ -278,12 +272,14 @@ namespace UnityEngine {
 				}
 			}
 		}
-		static Behaviour[] Running(bool started){
-			return GameObject.all.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled && b.started == started).ToArray();
-		}
-		static void Send(string method){
-			foreach(Behaviour b in Running(true)){
-				if(b != null && b.enabled && b.gameObject.activeSelf) Object.Call(b, method);
+		// to the enabled behaviours of active objects that have had their Start, or not yet; each is checked again before
+		// its call, as an earlier call may have destroyed or deactivated it
+		static void Send(string method, bool started){
+			foreach(Behaviour b in GameObject.all.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.started == started).ToArray()){
+				if(b != null && b.enabled && b.gameObject.activeSelf){
+					b.started = true;
+					Object.Call(b, method);
+				}
 			}
 		}
 	}
