@@ -74,15 +74,15 @@ public class WaveSpawner : MonoBehaviour {
 				zombiesAlive = numberOfZombies;
 				period = 5f/waveNumber;
 				SaveLoad.Save(dp.gameData);
-			}
-			if( waveNumber % 2 == 0 ){
-				AdColony.OfferV4VC( true );
+				Time.timeScale = 1;
+				if( waveNumber % 2 == 0 ){
+					AdColony.OfferV4VC( true );
+				}
 			}
 			countdownLabel.text = ((int)startDelay - (int)Time.time).ToString();
 			if(countdownLabel.text == "0"){
 				waveRunning = true;
 			}
-			Time.timeScale = 1;
 
 		}
 	}

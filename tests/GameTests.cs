@@ -76,7 +76,9 @@ public class GameTests : GameTest {
 		AdColony.OnV4VCResult(true, "zone", 5);
 		AdColony.OnV4VCResult(false, "zone", 5);
 		Assert.Equal(5, Data.gems);
+		// during the countdown, too
 		AdColony.OnVideoStarted();
+		Frame();
 		Assert.Equal(0, Time.timeScale);
 		AdColony.OnVideoFinished(true);
 		Assert.Equal(1, Time.timeScale);
@@ -149,7 +151,9 @@ public class GameTests : GameTest {
 	public void PauseStopsTime(){
 		Game();
 		Program.Click("PauseButton", "buttonPress");
+		Program.Wait(1);
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal("5", Find<WaveSpawner>().countdownLabel.text);
 	}
 
 	[Fact]
