@@ -72,7 +72,7 @@ public class zd_DamageHandler : vp_DamageHandler {
 	// ex: if (!enabled)
 	public override void Damage( vp_DamageInfo damageInfo ) {
 		// if the enemy was headshotted, make sure they aren't playing the normal death, add a little flare by putting blood at the head
-		if( (int)damageInfo.Location == 0){
+		if( damageInfo.Location == vp_DamageInfo.DamageLoc.Head){
 			anim.SetBool("headShotDeath", true);
 			anim.SetBool("dead", false);
 			Instantiate(blood9, head.position, head.rotation);
@@ -115,7 +115,7 @@ public class zd_DamageHandler : vp_DamageHandler {
 		// make sure the zombie can't over heal itself (never heal at at all)
 		CurrentHealth = Mathf.Min(CurrentHealth - damageInfo.Damage, MaxHealth);
 		// if they are headshotted kill them instantly
-		if((int)damageInfo.Location == 0){
+		if(damageInfo.Location == vp_DamageInfo.DamageLoc.Head){
 			CurrentHealth = 0;
 		}
 		// if it is online and the source isn't null send the damage to the network
